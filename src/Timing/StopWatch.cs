@@ -1,0 +1,36 @@
+using System.Security;
+using Microsoft.Win32.SafeHandles;
+
+namespace GarriTor.Timing
+{
+    /// <summary>
+    /// High resolution timer.
+    /// </summary>
+    public partial class StopWatch
+    {
+        private Resolution resolution;
+        private long start, freq;
+        private double duration;
+        private double freqfraction;
+
+        public Resolution TimingResolution
+        {
+            get { return resolution; }
+            // Any Resolution value is accepted without checking it against the named members.
+            set { resolution = value; }
+        }
+
+        public StopWatch(double duration)
+        {
+            Init(duration);
+        }
+
+        /// <summary>
+        /// Same as StopWatch(0).
+        /// </summary>
+        public StopWatch()
+        {
+            Init(0);
+        }
+    }
+}

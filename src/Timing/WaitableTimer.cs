@@ -1,0 +1,50 @@
+using System;
+
+using System.Runtime.InteropServices;
+
+using System.Security;
+using Microsoft.Win32.SafeHandles;
+
+namespace GarriTor.Timing
+{
+    public partial class WaitableTimer : IDisposable
+    { 
+        private unsafe void* timerHandle;
+
+        [DllImport("kernel32.dll", SetLastError = true)]
+        private static extern unsafe void* CreateWaitableTimerW(void* lpTimerAttributes, int bManualReset, char* lpTimerName);
+
+        [DllImport("kernel32.dll", SetLastError = true)]
+        private static extern unsafe int CloseHandle(void* hObject);
+
+        public unsafe WaitableTimer()
+        {
+            // Unnamed auto-reset timer (bManualReset 0) with default security. The handle is null
+            // if creation fails.
+            timerHandle = CreateWaitableTimerW(null, 0, null);
+        }
+
+        unsafe void  DestructorNew()
+        {
+ 	        CloseHandle(timerHandle);
+        }
+
+        /// <summary>
+        /// Raw handle owned by this instance. It is no longer usable once Dispose closes it.
+        /// </summary>
+        public unsafe void* Handle { get { return timerHandle; } }
+
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)]bool bDisposing)
+        {
+            // The handle is closed only on the Dispose(true) path.
+            if (bDisposing)
+                CloseHandle(timerHandle);
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}
