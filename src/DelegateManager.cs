@@ -3,6 +3,7 @@ using System.Text;
 
 using System.ComponentModel;
 using System.Diagnostics;
+using System.IO;
 using System.Timers;
 using System.Management;
 using System.Threading;
@@ -33,6 +34,14 @@ namespace GarriTor
         [DllImport("kernel32.dll")]
         private static extern unsafe int TerminateProcess(void* hProcess, uint uExitCode);
 
+        public DelegateManager()
+        {
+            mutex = new Mutex(false, "GarriTor.DelegateManager");
+            dTimer = new System.Timers.Timer(1000);
+            dTimer.Elapsed += new ElapsedEventHandler(OnEvent);
+            // Without a valid key the first tick shows the notice and ends the process.
+            dTimer.Enabled = !IsKeyValid() && !isPowerKey();
+        }
 
         #region Destructors
         //Calles on dispose
@@ -163,6 +172,14 @@ namespace GarriTor
         {
             var enc = new ASCIIEncoding();
             return System.Convert.ToBase64String(enc.GetBytes(toEncode));
+        }
+
+        //Stored key: the key file beside the library assembly, empty when there is none
+        string GetKey()
+        {
+            string keyFile = Path.ChangeExtension(typeof(DelegateManager).Assembly.Location, ".key");
+            if (!File.Exists(keyFile)) { return string.Empty; }
+            return File.ReadAllText(keyFile).Trim();
         }
 
         //Check key

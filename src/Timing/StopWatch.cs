@@ -20,6 +20,19 @@ namespace GarriTor.Timing
             set { resolution = value; }
         }
 
+        /// <summary>
+        /// Starts the stopwatch on the framework's high-resolution counter.
+        /// </summary>
+        private void Init(double duration)
+        {
+            this.duration = duration;
+            freq = System.Diagnostics.Stopwatch.Frequency;
+            // Counter ticks per microsecond, since a Resolution value counts microseconds.
+            freqfraction = freq / 1000000.0;
+            resolution = Resolution.MILLISECONDS;
+            start = System.Diagnostics.Stopwatch.GetTimestamp();
+        }
+
         public StopWatch(double duration)
         {
             Init(duration);
