@@ -6,7 +6,6 @@
 #include <errno.h>
 #include <poll.h>
 #include <stdint.h>
-#include <stdlib.h>
 #include <sys/timerfd.h>
 #include <unistd.h>
 
