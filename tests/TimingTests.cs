@@ -43,6 +43,21 @@ namespace GarriTor.Tests
         }
 
         [Fact]
+        public void DisposingTwiceLeavesANewerTimerAlone()
+        {
+            WaitableTimer first = new WaitableTimer();
+            first.Dispose();
+            // The newer timer may be given the handle value that the first one released.
+            using (WaitableTimer second = new WaitableTimer())
+            {
+                first.Dispose();
+                Stopwatch watch = Stopwatch.StartNew();
+                second.WaitMicro10(300000);
+                Assert.True(watch.ElapsedMilliseconds >= 30);
+            }
+        }
+
+        [Fact]
         public void StopWatchStartsAtConstruction()
         {
             long before = Stopwatch.GetTimestamp();

@@ -53,9 +53,13 @@ namespace GarriTor.Timing
 
         protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)]bool bDisposing)
         {
-            // The handle is closed only on the Dispose(true) path.
-            if (bDisposing)
+            // The handle is closed only on the Dispose(true) path, and only once: a second
+            // Dispose finds it null.
+            if (bDisposing && timerHandle != null)
+            {
                 CloseHandle(timerHandle);
+                timerHandle = null;
+            }
         }
 
         public void Dispose()
